@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
 using OpcXml.Da10;
@@ -35,6 +36,24 @@ namespace OpcXml.Tests
             Assert.Equal(1, _calls);
             Assert.Same(_handle, _received);
             Assert.False(_service.BeginInvokedDoNotCalledCallbackInTime);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private WeakReference CompletedWatcher()
+        {
+            var watcher = StartWatcher();
+            watcher.OnCompleted(_handle);
+            return new WeakReference(watcher);
+        }
+
+        [Fact]
+        public void EndedWatchIsNotKeptByTheLiveService()
+        {
+            var watcher = CompletedWatcher();
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            GC.Collect();
+            Assert.False(watcher.IsAlive);
         }
 
         [Fact]

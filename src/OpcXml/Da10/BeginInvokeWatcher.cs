@@ -137,6 +137,11 @@ namespace OpcXml.Da10
                     _timer.Dispose();
                     _timer = null;
                 }
+
+                if (_service != null)
+                {
+                    _service.Disposed -= _service_Disposed;
+                }
             }
         }
     }
