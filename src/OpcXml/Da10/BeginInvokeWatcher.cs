@@ -44,10 +44,6 @@ namespace OpcXml.Da10
                 if (_disposed)
                     return;
 
-                if (_service != null)
-                {
-                    _service.Disposed -= _service_Disposed;
-                }
                 Dispose();
             }
         }
