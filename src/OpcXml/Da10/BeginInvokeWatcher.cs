@@ -85,8 +85,8 @@ namespace OpcXml.Da10
                 if (_disposed)
                     return;
 
-                // Period -1 makes the timer fire once, after _timeout milliseconds.
-                _timer = new System.Threading.Timer(OnTimer, null, _timeout, -1);
+                // An infinite period makes the timer fire once, after _timeout milliseconds.
+                _timer = new System.Threading.Timer(OnTimer, null, _timeout, System.Threading.Timeout.Infinite);
             }
         }
 
